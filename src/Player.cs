@@ -156,7 +156,7 @@ public class Player : MonoBehaviour {
 		// Gravity is applied every frame; it is -1 while flying and -20 on the ground.
 		controller.Move(Vector3.up * gravity * Time.deltaTime);
 		// On the ground the pitch left over from flying is eased back to level.
-		if (controller.isGrounded) {
+		if (!fly && controller.isGrounded) {
 			Quaternion r = transform.rotation;
 			Vector3 e = r.eulerAngles;
 			e.x = 0;

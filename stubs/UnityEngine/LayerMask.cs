@@ -1,0 +1,14 @@
+// plain stand-in for the Unity engine: a set of layers as bits
+namespace UnityEngine {
+	public struct LayerMask {
+		public int value;
+
+		public static implicit operator int (LayerMask mask) {
+			return mask.value;
+		}
+
+		public static implicit operator LayerMask (int value) {
+			return new LayerMask { value = value };
+		}
+	}
+}

@@ -1,0 +1,15 @@
+// plain stand-in for the Unity engine: random numbers
+namespace UnityEngine {
+	public static class Random {
+		static System.Random random = new System.Random ();
+
+		public static float Range (float min, float max) {
+			return min + (float)random.NextDouble () * (max - min);
+		}
+
+		// the upper bound is left out
+		public static int Range (int min, int max) {
+			return (max > min) ? random.Next (min, max) : min;
+		}
+	}
+}

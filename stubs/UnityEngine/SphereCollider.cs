@@ -1,0 +1,5 @@
+// plain stand-in for the Unity engine: a sphere collider
+namespace UnityEngine {
+	public class SphereCollider : Collider {
+	}
+}

@@ -1,0 +1,59 @@
+// plain stand-in for the Unity engine: a 3D vector
+using System;
+
+namespace UnityEngine {
+	public struct Vector3 {
+		public float x, y, z;
+
+		public Vector3 (float x, float y, float z) {
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
+		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
+		public static Vector3 up { get { return new Vector3 (0, 1, 0); } }
+		public static Vector3 forward { get { return new Vector3 (0, 0, 1); } }
+		public static Vector3 right { get { return new Vector3 (1, 0, 0); } }
+
+		public float magnitude { get { return MathF.Sqrt (Dot (this, this)); } }
+		public Vector3 normalized { get { float m = magnitude; return (m > 1e-5f) ? this / m : zero; } }
+
+		public static float Dot (Vector3 a, Vector3 b) {
+			return a.x * b.x + a.y * b.y + a.z * b.z;
+		}
+
+		public static Vector3 Cross (Vector3 a, Vector3 b) {
+			return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+		}
+
+		public static float Distance (Vector3 a, Vector3 b) {
+			return (a - b).magnitude;
+		}
+
+		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) {
+			return a + (b - a) * Mathf.Clamp (t, 0, 1);
+		}
+
+		public static Vector3 operator + (Vector3 a, Vector3 b) {
+			return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
+		}
+
+		public static Vector3 operator - (Vector3 a, Vector3 b) {
+			return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
+		}
+
+		public static Vector3 operator * (Vector3 a, float f) {
+			return new Vector3 (a.x * f, a.y * f, a.z * f);
+		}
+
+		public static Vector3 operator * (float f, Vector3 a) {
+			return a * f;
+		}
+
+		public static Vector3 operator / (Vector3 a, float f) {
+			return new Vector3 (a.x / f, a.y / f, a.z / f);
+		}
+	}
+}
