@@ -50,6 +50,8 @@ public static class Program {
 			default: return "commands: click NAME, key esc, axis NAME VALUE, wait SECONDS, where NAME, quit\n";
 		}
 		Engine.Step();
+		// a new scene's scripts start before it shows
+		if (shown.Keys.Any(c => !c.gameObject)) Engine.Step();
 		return said + Changes();
 	}
 

@@ -105,6 +105,8 @@ public static class Scenes {
 		cam.AddComponent<Camera>();
 		RpgCamera rpg = cam.AddComponent<RpgCamera>();
 		rpg.distance = 6;
+		rpg.minDistance = 2;
+		rpg.maxDistance = 10;
 		rpg.zoomSmoothing = 5;
 		rpg.collisionLayers = 1 << 8;
 		GameObject minimap = Add("Minimap Camera", null);

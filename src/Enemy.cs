@@ -14,7 +14,6 @@ public class Enemy : MonoBehaviour {
 	public float runSpeed = 3;
 	public float reach = 2;
 	public float attackTime = 2;
-	public float dieTime = 3;
 	public bool canTakeDamage = true;
 	[HideInInspector]
 	public float currentHealth;
@@ -74,8 +73,8 @@ public class Enemy : MonoBehaviour {
 		fighting = false;
 		anim.SetTrigger("Die");
 		player.PlayEnemySound(soundName, "Die");
-		// turned off for good once the death animation has played
-		Invoke("DeadFull", dieTime);
+		// turned off for good once the death animation has played, 3 s on
+		Invoke("DeadFull", 3);
 		return true;
 	}
 

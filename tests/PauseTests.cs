@@ -12,7 +12,8 @@ public class PauseTests {
 		Assert.Equal(0, Game.Where("Player").z);
 		Assert.Contains("Pause Text: (hidden)", Game.Run("click Resume"));
 		Assert.Equal(1, Time.timeScale);
-		string shown = Game.Run("click Stats", "click Upgrade Health", "key esc", "click Restart");
+		Game.Run("click Stats", "click Upgrade Health");
+		string shown = Game.Run("key esc", "click Restart");
 		Assert.Contains("scene: 1Forest", shown);
 		Assert.Contains("Health Text: 110/110", shown);
 		Assert.Contains("scene: 0Main", Game.Run("key esc", "click Main Menu"));
