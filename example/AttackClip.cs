@@ -1,8 +1,8 @@
+// stands in for the player's attack clip: its events e(0), s() for skill 5 and d(0), then the
+// state that holds PlayerDisableAttack
 using System.Collections;
 using UnityEngine;
 
-// stands in for the player's attack clip: its events e(0), s() for skill 5 and d(0), then the
-// state that holds PlayerDisableAttack
 public class AttackClip : MonoBehaviour {
 
 	public float length = 1;

@@ -1,8 +1,8 @@
+// stands in for a clip that ends with an event calling Disabler.DisableObject; it plays at its
+// animator's speed from each time its object is shown
 using System.Collections;
 using UnityEngine;
 
-// stands in for a clip that ends with an event calling Disabler.DisableObject; it plays at its
-// animator's speed from each time its object is shown
 public class ClipTimer : MonoBehaviour {
 
 	public float length = 1;

@@ -1,3 +1,4 @@
+// does Unity's part: loads the scenes, runs the frames, feeds typed input and shows what changed
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,7 +6,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-// does Unity's part: loads the scenes, runs the frames, feeds typed input and shows what changed
 public static class Program {
 
 	private static Dictionary<Component, string> shown = new Dictionary<Component, string>();

@@ -1,8 +1,8 @@
+// lays out the scenes' objects as the Inspector holds them; art and sounds are blank named placeholders
 using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-// lays out the scenes' objects as the Inspector holds them; art and sounds are blank named placeholders
 public static class Scenes {
 
 	public static readonly string[] names = { "0Main", "1Forest", "2Desert", "3Snow", "4Rock", "5Hell" };

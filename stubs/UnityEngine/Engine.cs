@@ -24,6 +24,7 @@ namespace UnityEngine {
 			Application.opened.Clear ();
 			Application.quitting = false;
 			Input.axes.Clear ();
+			Input.keysDown.Clear ();
 			SceneManager.Reset ();
 		}
 
