@@ -68,13 +68,8 @@ namespace UnityEngine {
 				if (b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed) Call (b, message, null);
 		}
 
-		static List<MonoBehaviour> Behaviours () {
-			List<MonoBehaviour> list = new List<MonoBehaviour> ();
-			foreach (GameObject g in GameObject.all)
-				if (g.activeInHierarchy)
-					foreach (Component c in g.components)
-						if (c is MonoBehaviour b) list.Add (b);
-			return list;
+		static MonoBehaviour[] Behaviours () {
+			return Object.FindObjectsOfType<MonoBehaviour> ();
 		}
 
 		static void Remove (GameObject g) {
@@ -133,11 +128,8 @@ namespace UnityEngine {
 
 		// colliders taken as spheres; a pair with a trigger in it touches while they overlap
 		static void Triggers () {
-			List<Collider> colliders = new List<Collider> ();
-			foreach (GameObject g in GameObject.all)
-				if (g.activeInHierarchy)
-					foreach (Component c in g.components)
-						if (c is Collider k && k.enabled) colliders.Add (k);
+			List<Collider> colliders = new List<Collider> (Object.FindObjectsOfType<Collider> ());
+			colliders.RemoveAll (c => !c.enabled);
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)> ();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {

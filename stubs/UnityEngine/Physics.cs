@@ -7,20 +7,18 @@ namespace UnityEngine {
 			bool hit = false;
 			float length = Vector3.Distance (start, end), nearest = length;
 			Vector3 direction = (end - start) / length;
-			foreach (GameObject g in GameObject.all)
-				if (g.activeInHierarchy && (layerMask & (1 << g.layer)) != 0)
-					foreach (Component c in g.components)
-						if (c is Collider k && k.enabled && !k.isTrigger) {
-							Vector3 m = start - g.transform.position;
-							float b = Vector3.Dot (m, direction), inside = Vector3.Dot (m, m) - k.radius * k.radius;
-							if (inside <= 0 || b * b < inside) continue;
-							float t = -b - (float)System.Math.Sqrt (b * b - inside);
-							if (t >= 0 && t <= nearest) {
-								nearest = t;
-								hitInfo.point = start + direction * t;
-								hit = true;
-							}
-						}
+			foreach (Collider k in Object.FindObjectsOfType<Collider> ())
+				if (k.enabled && !k.isTrigger && (layerMask & (1 << k.gameObject.layer)) != 0) {
+					Vector3 m = start - k.transform.position;
+					float b = Vector3.Dot (m, direction), inside = Vector3.Dot (m, m) - k.radius * k.radius;
+					if (inside <= 0 || b * b < inside) continue;
+					float t = -b - (float)System.Math.Sqrt (b * b - inside);
+					if (t >= 0 && t <= nearest) {
+						nearest = t;
+						hitInfo.point = start + direction * t;
+						hit = true;
+					}
+				}
 			return hit;
 		}
 	}
