@@ -128,7 +128,6 @@ public class Player : MonoBehaviour {
 			return;
 		}
 		input = new Vector2(CrossPlatformInputManager.GetAxis("Horizontal"), CrossPlatformInputManager.GetAxis("Vertical"));
-		input.Normalize();
 		if (!fly) {
 			// Attack values above 4 freeze ground movement while the skill plays.
 			if (anim.GetInteger("Attack") > 4) input = Vector3.zero;

@@ -93,9 +93,9 @@ public class Stats : MonoBehaviour {
 			return; // if the player is max level return
 		
 		currentExperience += amount;
-		// A loop, not an if, so one large gain can raise several levels; each pass subtracts the
-		// cost of the level just finished.
-		while (currentExperience >= totalExperience) 
+		// A loop, not an if, so one large gain can raise several levels, up to the cap of 100; each
+		// pass subtracts the cost of the level just finished.
+		while (currentExperience >= totalExperience && level < 100) 
 		{ 
 			// if the player has more experience than needed set everything new
 			level++;

@@ -103,6 +103,10 @@ public class FightTests {
 		Game.Run("click Stats", "wait 1");
 		Assert.DoesNotContain("Level Text", Game.Kill(out int hits));
 		Assert.Equal(0, Game.Stats.currentExperience);
+		// one kill at 99 covers two levels' cost, but the cap holds
+		Game.Area(("Level", 99), ("Experience", 75700));
+		Assert.Contains("Level Text: 100", Game.Kill(out hits));
+		Assert.Equal("100", Game.Saved("Level"));
 	}
 
 	[Fact]

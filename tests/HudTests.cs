@@ -35,7 +35,12 @@ public class HudTests {
 	[Fact]
 	public void FlyingClimbsAndLandingFalls() {
 		Game.Area();
-		Game.Run("axis Mouse Y 10", "wait 0.5", "axis Mouse Y 0", "click Fly", "axis Vertical 1", "wait 3");
+		Game.Run("axis Mouse Y 10", "wait 0.5", "axis Mouse Y 0", "click Fly", "axis Vertical 0.5", "wait 1");
+		float half = Game.Where("Player").z;
+		Game.Run("axis Vertical 1", "wait 1");
+		// a half-tilted stick flies at half the speed
+		Assert.InRange(half / (Game.Where("Player").z - half), 0.4f, 0.6f);
+		Game.Run("wait 2");
 		Assert.True(Game.Where("Player").y > 0.2f);
 		Game.Run("click Fly", "axis Vertical 0", "wait 1");
 		Assert.Equal(0, Game.Where("Player").y);
