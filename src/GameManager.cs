@@ -219,7 +219,7 @@ public class GameManager : MonoBehaviour {
 			if (!numberPool[i].activeInHierarchy)
 				return numberPool [i];
 		}
-		GameObject go = Instantiate (number) as GameObject;
+		GameObject go = Instantiate (number);
 		go.transform.SetParent (canvas); // put it on the canvas
 		go.transform.localScale = Vector3.one;
 		// Sibling index 5 puts numbers above the top HUD but below touch input; this depends on

@@ -130,7 +130,7 @@ public class Player : MonoBehaviour {
 		input = new Vector2(CrossPlatformInputManager.GetAxis("Horizontal"), CrossPlatformInputManager.GetAxis("Vertical"));
 		if (!fly) {
 			// Attack values above 4 freeze ground movement while the skill plays.
-			if (anim.GetInteger("Attack") > 4) input = Vector3.zero;
+			if (anim.GetInteger("Attack") > 4) input = Vector2.zero;
 			else input.Normalize();
 		}
 		speed = Mathf.Abs(input.x) + Mathf.Abs(input.y);
@@ -207,7 +207,7 @@ public class Player : MonoBehaviour {
 		float a = (buffAttack) ? stats.strenght * 1.5f : stats.strenght;
 		a *= damageMultiple;
 		// critical is a percent chance compared against an integer from 0 to 99.
-		if ((int)Random.Range(0, 100) < stats.critical) a *= 2;
+		if (Random.Range(0, 100) < stats.critical) a *= 2;
 		a = SetRandomDamage(a);
 		manager.SendNumber(enemy.transform.position, a.ToString(), Color.white, 1);
 		bool killed = enemy.GetDamage(a);
@@ -232,7 +232,7 @@ public class Player : MonoBehaviour {
 	public void GetDamage(float amount) {
 		if (dead) return;
 		// avoid is a percent chance to dodge the hit entirely.
-		if ((int)Random.Range(0, 100) < stats.avoid) {
+		if (Random.Range(0, 100) < stats.avoid) {
 			manager.SendNumber(transform.position, MissText(), Color.yellow, 0.7f);
 			return;
 		}
