@@ -147,7 +147,6 @@ public class Player : MonoBehaviour {
 					SwitchRun();
 				}
 			}
-			_rotation = Quaternion.LookRotation(targetDirection, Vector3.up);
 			_rotation = Quaternion.LookRotation(targetDirection.normalized);
 			transform.rotation = Quaternion.Slerp(transform.rotation, _rotation, rotationSpeed * Time.deltaTime);
 			controller.Move(transform.forward * (speed * moveSpeed * Time.deltaTime));
@@ -156,8 +155,7 @@ public class Player : MonoBehaviour {
 		controller.Move(Vector3.up * gravity * Time.deltaTime);
 		// On the ground the pitch left over from flying is eased back to level.
 		if (!fly && controller.isGrounded) {
-			Quaternion r = transform.rotation;
-			Vector3 e = r.eulerAngles;
+			Vector3 e = transform.rotation.eulerAngles;
 			e.x = 0;
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(e), 5 * Time.deltaTime);
 		}
@@ -318,8 +316,7 @@ public class Player : MonoBehaviour {
 				f = mainCam.TransformDirection(Vector3.forward + ((input.y > 0) ? offset : offset * 2));
 			}
 			Vector3 r = mainCam.TransformDirection(Vector3.right);
-			Vector3 trg = input.x * r + input.y * f;
-			return trg;
+			return input.x * r + input.y * f;
 		}
 	}
 

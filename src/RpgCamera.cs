@@ -56,8 +56,7 @@ public class RpgCamera : MonoBehaviour {
 	private void Update() {
 		_userInControl = false;
 
-		float vertical = 0f;
-		vertical = CrossPlatformInputManager.GetAxis(mouseVerticalAxis) * rotationSensitivity.y;
+		float vertical = CrossPlatformInputManager.GetAxis(mouseVerticalAxis) * rotationSensitivity.y;
 
 		if (stayBehindTarget) {
 			// When stayBehindTarget is set, yaw follows the target and mouse X is ignored; pitch
@@ -65,8 +64,7 @@ public class RpgCamera : MonoBehaviour {
 			_angle.x = target.rotation.eulerAngles.y;
 		} else {
 			_userInControl = true;
-			float horizontal = 0f;
-			horizontal = CrossPlatformInputManager.GetAxis(mouseHorizontalAxis) * rotationSensitivity.x;
+			float horizontal = CrossPlatformInputManager.GetAxis(mouseHorizontalAxis) * rotationSensitivity.x;
 			_angle.x += horizontal;
 		}
 		// Pitch is clamped between minAngle and maxAngle before wrapping, so looking beyond 80
